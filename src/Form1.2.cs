@@ -812,7 +812,7 @@ namespace GUI
             {
                 // The first argument is a 0-based index, while i is 1-based. A nonzero result
                 // means the call failed.
-                if (SLAB_HID_DEVICE.SLABHIDDevice_DLL.HidDevice_GetHidString(i - 1,(ushort)4292,(ushort)((USBClass.USBDeviceMode == 1)?35901:13387),6,serTemp, 260) != 0)
+                if (SLAB_HID_DEVICE.SLABHIDDevice_DLL.HidDevice_GetHidString(i - 1,(ushort)4292,(ushort)((USBClass.USBDeviceMode == 1)?35901:13387),4,serTemp, 260) != 0)
                     serTemp.Append("Unknown");
                 serTemp.Replace("\t", "");
                 serTemp.Replace("\n", "");
