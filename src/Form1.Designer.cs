@@ -14,6 +14,8 @@ namespace GUI
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.ToolBar = new ToolStrip();
+            this.StatusStrip = new StatusStrip();
             this.ToolBarOpenButton = new ToolStripButton();
             this.ToolBarSaveButton = new ToolStripButton();
             this.ToolBarToolsButton = new ToolStripDropDownButton();
@@ -209,8 +211,8 @@ namespace GUI
             this.PBImageList = new ImageList(this.components);
             this.timer1 = new Timer(this.components);
             this.timerElapsed = new Timer(this.components);
-            this.ToolBar = new ToolStrip();
-            this.StatusStrip = new StatusStrip();
+            this.ToolBar.SuspendLayout();
+            this.StatusStrip.SuspendLayout();
             this.SystemTabs.SuspendLayout();
             this.StatusTab.SuspendLayout();
             this.EDIDTab.SuspendLayout();
@@ -226,8 +228,6 @@ namespace GUI
             this.EdidGroup.SuspendLayout();
             this.groupBoxUSBPolicy.SuspendLayout();
             this.SystemGroup.SuspendLayout();
-            this.ToolBar.SuspendLayout();
-            this.StatusStrip.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownGroupA)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownGroupB)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpRS232Delay)).BeginInit();
@@ -236,6 +236,31 @@ namespace GUI
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewCoreBStatus)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.TimerInterval)).BeginInit();
             this.SuspendLayout();
+            // 
+            // ToolBar
+            // 
+            this.ToolBar.Items.AddRange(new ToolStripItem[] {
+            this.ToolBarOpenButton,
+            this.ToolBarSaveButton,
+            this.ToolBarToolsButton,
+            this.DeviceName,
+            this.SerialNumber,
+            this.DevSelector,
+            this.ToolBarHelpButton,
+            this.ToolBarExitButton});
+            this.ToolBar.Location = new Point(0, 0);
+            this.ToolBar.Name = "ToolBar";
+            // 
+            // StatusStrip
+            // 
+            this.StatusStrip.Items.AddRange(new ToolStripItem[] {
+            this.toolStripStatusLabel1,
+            this.LabelUSBStatus,
+            this.toolStripStatusLabel2,
+            this.LabelStatusStrip,
+            this.LabelUSBError});
+            this.StatusStrip.Location = new Point(0, 568);
+            this.StatusStrip.Name = "StatusStrip";
             // 
             // ToolBarOpenButton
             // 
@@ -311,6 +336,7 @@ namespace GUI
             // 
             this.DeviceName.Name = "DeviceName";
             this.DeviceName.Size = new Size(80, 25);
+            this.DeviceName.TextBox.MinimumSize = new Size(80, 0);
             this.DeviceName.ToolTipText = "Device name";
             this.DeviceName.TextChanged += new System.EventHandler(this.DeviceName_TextChanged);
             this.DeviceName.KeyPress += new KeyPressEventHandler(this.DeviceName_KeyPress);
@@ -320,6 +346,7 @@ namespace GUI
             // 
             this.SerialNumber.Name = "SerialNumber";
             this.SerialNumber.Size = new Size(90, 25);
+            this.SerialNumber.TextBox.MinimumSize = new Size(90, 0);
             this.SerialNumber.ToolTipText = "Serial number";
             this.SerialNumber.Click += new System.EventHandler(this.SerialNumber_Click);
             this.SerialNumber.KeyDown += new KeyEventHandler(this.SerialNumber_KeyDown);
@@ -892,7 +919,7 @@ namespace GUI
             this.labelHDMIA.ImageList = this.LEDImageList;
             this.labelHDMIA.Location = new Point(10, 20);
             this.labelHDMIA.Name = "labelHDMIA";
-            this.labelHDMIA.Size = new Size(118, 20);
+            this.labelHDMIA.Size = new Size(104, 20);
             this.labelHDMIA.Text = "HDMI A In";
             this.labelHDMIA.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -903,7 +930,7 @@ namespace GUI
             this.labelLoopOutA.ImageList = this.LEDImageList;
             this.labelLoopOutA.Location = new Point(134, 20);
             this.labelLoopOutA.Name = "labelLoopOutA";
-            this.labelLoopOutA.Size = new Size(118, 20);
+            this.labelLoopOutA.Size = new Size(104, 20);
             this.labelLoopOutA.Text = "Loop Out A";
             this.labelLoopOutA.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -914,7 +941,7 @@ namespace GUI
             this.labelCoreOutA.ImageList = this.LEDImageList;
             this.labelCoreOutA.Location = new Point(258, 20);
             this.labelCoreOutA.Name = "labelCoreOutA";
-            this.labelCoreOutA.Size = new Size(118, 20);
+            this.labelCoreOutA.Size = new Size(104, 20);
             this.labelCoreOutA.Text = "Core Out A";
             this.labelCoreOutA.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -925,7 +952,7 @@ namespace GUI
             this.labelSplitter1HPD.ImageList = this.LEDImageList;
             this.labelSplitter1HPD.Location = new Point(382, 20);
             this.labelSplitter1HPD.Name = "labelSplitter1HPD";
-            this.labelSplitter1HPD.Size = new Size(118, 20);
+            this.labelSplitter1HPD.Size = new Size(104, 20);
             this.labelSplitter1HPD.Text = "Splitter 1 HPD";
             this.labelSplitter1HPD.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -936,7 +963,7 @@ namespace GUI
             this.labelHDMIB.ImageList = this.LEDImageList;
             this.labelHDMIB.Location = new Point(10, 44);
             this.labelHDMIB.Name = "labelHDMIB";
-            this.labelHDMIB.Size = new Size(118, 20);
+            this.labelHDMIB.Size = new Size(104, 20);
             this.labelHDMIB.Text = "HDMI B In";
             this.labelHDMIB.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -947,7 +974,7 @@ namespace GUI
             this.labelLoopOutB.ImageList = this.LEDImageList;
             this.labelLoopOutB.Location = new Point(134, 44);
             this.labelLoopOutB.Name = "labelLoopOutB";
-            this.labelLoopOutB.Size = new Size(118, 20);
+            this.labelLoopOutB.Size = new Size(104, 20);
             this.labelLoopOutB.Text = "Loop Out B";
             this.labelLoopOutB.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -958,7 +985,7 @@ namespace GUI
             this.labelCoreOutB.ImageList = this.LEDImageList;
             this.labelCoreOutB.Location = new Point(258, 44);
             this.labelCoreOutB.Name = "labelCoreOutB";
-            this.labelCoreOutB.Size = new Size(118, 20);
+            this.labelCoreOutB.Size = new Size(104, 20);
             this.labelCoreOutB.Text = "Core Out B";
             this.labelCoreOutB.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -969,7 +996,7 @@ namespace GUI
             this.labelSplitter2HPD.ImageList = this.LEDImageList;
             this.labelSplitter2HPD.Location = new Point(382, 44);
             this.labelSplitter2HPD.Name = "labelSplitter2HPD";
-            this.labelSplitter2HPD.Size = new Size(118, 20);
+            this.labelSplitter2HPD.Size = new Size(104, 20);
             this.labelSplitter2HPD.Text = "Splitter 2 HPD";
             this.labelSplitter2HPD.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -980,7 +1007,7 @@ namespace GUI
             this.Node0.ImageList = this.LEDImageList;
             this.Node0.Location = new Point(10, 72);
             this.Node0.Name = "Node0";
-            this.Node0.Size = new Size(76, 20);
+            this.Node0.Size = new Size(66, 20);
             this.Node0.Text = "Node 0";
             this.Node0.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -991,7 +1018,7 @@ namespace GUI
             this.Node1.ImageList = this.LEDImageList;
             this.Node1.Location = new Point(90, 72);
             this.Node1.Name = "Node1";
-            this.Node1.Size = new Size(76, 20);
+            this.Node1.Size = new Size(66, 20);
             this.Node1.Text = "Node 1";
             this.Node1.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -1002,7 +1029,7 @@ namespace GUI
             this.Node2.ImageList = this.LEDImageList;
             this.Node2.Location = new Point(170, 72);
             this.Node2.Name = "Node2";
-            this.Node2.Size = new Size(76, 20);
+            this.Node2.Size = new Size(66, 20);
             this.Node2.Text = "Node 2";
             this.Node2.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -1013,7 +1040,7 @@ namespace GUI
             this.Node3.ImageList = this.LEDImageList;
             this.Node3.Location = new Point(250, 72);
             this.Node3.Name = "Node3";
-            this.Node3.Size = new Size(76, 20);
+            this.Node3.Size = new Size(66, 20);
             this.Node3.Text = "Node 3";
             this.Node3.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -1024,7 +1051,7 @@ namespace GUI
             this.Node4.ImageList = this.LEDImageList;
             this.Node4.Location = new Point(330, 72);
             this.Node4.Name = "Node4";
-            this.Node4.Size = new Size(76, 20);
+            this.Node4.Size = new Size(66, 20);
             this.Node4.Text = "Node 4";
             this.Node4.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -1035,7 +1062,7 @@ namespace GUI
             this.Node5.ImageList = this.LEDImageList;
             this.Node5.Location = new Point(410, 72);
             this.Node5.Name = "Node5";
-            this.Node5.Size = new Size(76, 20);
+            this.Node5.Size = new Size(66, 20);
             this.Node5.Text = "Node 5";
             this.Node5.TextAlign = ContentAlignment.MiddleRight;
             // 
@@ -1248,7 +1275,7 @@ namespace GUI
             this.LabelMFGName.Location = new Point(496, 40);
             this.LabelMFGName.Name = "LabelMFGName";
             this.LabelMFGName.Size = new Size(60, 18);
-            this.LabelMFGName.Text = "Manufacturer";
+            this.LabelMFGName.Text = "Maker";
             // 
             // MFGName
             // 
@@ -1917,52 +1944,23 @@ namespace GUI
             this.timerElapsed.Interval = 1000;
             this.timerElapsed.Tick += new System.EventHandler(this.timerElapsed_Tick);
             // 
-            // ToolBar
-            // 
-            this.ToolBar.Items.AddRange(new ToolStripItem[] {
-            this.ToolBarOpenButton,
-            this.ToolBarSaveButton,
-            this.ToolBarToolsButton,
-            this.DeviceName,
-            this.SerialNumber,
-            this.DevSelector,
-            this.ToolBarHelpButton,
-            this.ToolBarExitButton});
-            this.ToolBar.Location = new Point(0, 0);
-            this.ToolBar.Name = "ToolBar";
-            // 
-            // StatusStrip
-            // 
-            this.StatusStrip.Items.AddRange(new ToolStripItem[] {
-            this.toolStripStatusLabel1,
-            this.LabelUSBStatus,
-            this.toolStripStatusLabel2,
-            this.LabelStatusStrip,
-            this.LabelUSBError});
-            this.StatusStrip.Location = new Point(0, 568);
-            this.StatusStrip.Name = "StatusStrip";
-            // 
             // Form1
             // 
             this.AutoScaleMode = AutoScaleMode.None;
             this.ClientSize = new Size(800, 590);
+            this.Controls.Add(this.ToolBar);
+            this.Controls.Add(this.StatusStrip);
             this.Controls.Add(this.LabelTITLE);
             this.Controls.Add(this.WaitMessage);
             this.Controls.Add(this.CustomLogo);
             this.Controls.Add(this.SystemTabs);
             this.Controls.Add(this.SystemGroup);
-            this.Controls.Add(this.ToolBar);
-            this.Controls.Add(this.StatusStrip);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "Form1";
             this.Text = "HDMI Extender Setup";
             this.FormClosed += new FormClosedEventHandler(this.Form1_FormClosed);
             this.Load += new System.EventHandler(this.Form1_Load);
-            this.StatusStrip.ResumeLayout(false);
-            this.StatusStrip.PerformLayout();
-            this.ToolBar.ResumeLayout(false);
-            this.ToolBar.PerformLayout();
             this.SystemGroup.ResumeLayout(false);
             this.groupBoxUSBPolicy.ResumeLayout(false);
             this.EdidGroup.ResumeLayout(false);
@@ -1983,6 +1981,10 @@ namespace GUI
             this.StatusTab.ResumeLayout(false);
             this.StatusTab.PerformLayout();
             this.SystemTabs.ResumeLayout(false);
+            this.StatusStrip.ResumeLayout(false);
+            this.StatusStrip.PerformLayout();
+            this.ToolBar.ResumeLayout(false);
+            this.ToolBar.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownGroupA)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownGroupB)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpRS232Delay)).EndInit();
