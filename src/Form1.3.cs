@@ -248,7 +248,7 @@ namespace GUI
                     // An empty cell stops reading this block. Valid stays false from then on, so
                     // an empty cell in either block blanks every decoded field below. Checksum
                     // colours are only updated while Valid is still true.
-                    if (BinInfo.Rows[CurrentRow].Cells[CurrentCell % 16 + 1].Value == null)
+                    if (Convert.ToString(BinInfo.Rows[CurrentRow].Cells[CurrentCell % 16 + 1].Value) == "")
                     {
                         Valid = false;
                         break;

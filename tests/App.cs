@@ -86,11 +86,23 @@ namespace GUI.Tests
         /// a button's text, or a path for a file dialog.</summary>
         public void Do(Action<Form1> action, params string[] answers)
         {
-            foreach (string a in answers)
-                Answers.Enqueue(a);
+            Expect(answers);
             Form.Invoke(action, Form);
             Assert.Empty(Answers);
         }
+
+        /// <summary>Queues answers for dialogs that the timer opens by itself.</summary>
+        public void Expect(params string[] answers)
+        {
+            foreach (string a in answers)
+                Answers.Enqueue(a);
+        }
+
+        public void Answered() => WaitFor(f => Answers.Count == 0, "the dialogs");
+
+        /// <summary>Raises a control's event as a person's input does, through its protected On… method.</summary>
+        public static void Raise(object control, string method, EventArgs e) =>
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 
         public void Click(string control, params string[] answers) => Do(f => Get<ToolStripItem>(control).PerformClick(), answers);
 
@@ -135,7 +147,7 @@ namespace GUI.Tests
 
         public void Dispose()
         {
-            if (Form != null)
+            if (Form != null && Form.IsHandleCreated)
                 Form.Invoke((Action)Form.Close);
             UiThread?.Join(10000);
             Environment.SetEnvironmentVariable("HID_UNITS", null);
