@@ -52,7 +52,16 @@ namespace GUI.Tests
 
         public Dictionary<string, byte[]> State(string file = "a.unit") => SLAB_HID_DEVICE.Hid.Present(Path.Combine(Dir, file));
 
-        public string[] Commands => File.Exists(Path.Combine(Dir, "commands.log")) ? File.ReadAllLines(Path.Combine(Dir, "commands.log")) : new string[0];
+        /// <summary>The commands sent, less the serial that a reconnecting tick sends again: Mono's
+        /// TextBox raises TextChanged with the old text when the tick clears the serial box.</summary>
+        public string[] Sent
+        {
+            get
+            {
+                string log = Path.Combine(Dir, "commands.log");
+                return File.Exists(log) ? File.ReadAllLines(log).Where(c => !c.StartsWith("0380")).ToArray() : new string[0];
+            }
+        }
 
         public App Start(params string[] args)
         {

@@ -65,15 +65,15 @@ namespace GUI.Tests
                 Assert.Equal(new byte[] { 0x22, 4, 2, 9, 2, 3 }, new[] { r1[1], r1[3], r1[4], r1[5], r1[6], r1[7] });
                 Assert.Equal(App.Report1("OFFICE", "0000000042").Skip(9).Take(20), r1.Skip(9).Take(20));
                 Assert.Equal(Form1.WQXGAEDID, app.State()["edid"]);
-                Assert.EndsWith("81", app.Commands.Last().Substring(0, 4));
+                Assert.EndsWith("81", app.Sent.Last().Substring(0, 4));
                 app.Connected();
 
-                int sent = app.Commands.Length;
+                int sent = app.Sent.Length;
                 File.WriteAllLines(file, new[] { "OTHER-BOX", "V2.2", "22" });
                 app.Click("ToolBarOpenButton", file, "OK");
                 Assert.Equal("Invalid Product String - Expected ULTRA-4K", app.Ui(f => f.LabelUSBError.Text));
                 Assert.StartsWith("Invalid Product String", app.Seen.Last());
-                Assert.Equal(sent, app.Commands.Length);
+                Assert.Equal(sent, app.Sent.Length);
             }
         }
     }

@@ -26,10 +26,10 @@ namespace GUI.Tests
                 Assert.Equal(Form1.QHDEDID, app.State()["edid"]);
 
                 File.WriteAllBytes(bin, new byte[100]);
-                int sent = app.Commands.Length;
+                int sent = app.Sent.Length;
                 app.Click("ImportEDIDMenuItem", bin);
                 Assert.Equal("Insufficient BinSize", app.Ui(f => f.LabelUSBError.Text));
-                Assert.Equal(sent, app.Commands.Length);
+                Assert.Equal(sent, app.Sent.Length);
             }
         }
 

@@ -64,7 +64,7 @@ namespace GUI.Tests
                 app.Do(f => f.BypassPB.PerformClick());
                 Assert.Equal(0x00, flags());
                 app.Do(f => f.SrcHPDPB.PerformClick());
-                Assert.EndsWith("06", app.Commands.Last().Substring(0, 4));
+                Assert.EndsWith("06", app.Sent.Last().Substring(0, 4));
                 app.Do(f => f.SinkHPDEnable.PerformClick());
                 app.Do(f => f.USBPairPB.PerformClick());
                 app.Do(f => f.buttonCoreAScalerMode.PerformClick());
