@@ -348,6 +348,7 @@ namespace GUI
             this.SerialNumber.Size = new Size(90, 25);
             this.SerialNumber.TextBox.MinimumSize = new Size(90, 0);
             this.SerialNumber.ToolTipText = "Serial number";
+            this.SerialNumber.Visible = false;
             this.SerialNumber.Click += new System.EventHandler(this.SerialNumber_Click);
             this.SerialNumber.KeyDown += new KeyEventHandler(this.SerialNumber_KeyDown);
             this.SerialNumber.TextChanged += new System.EventHandler(this.SerialNumber_TextChanged);
@@ -357,6 +358,7 @@ namespace GUI
             this.DevSelector.DropDownStyle = ComboBoxStyle.DropDownList;
             this.DevSelector.Name = "DevSelector";
             this.DevSelector.Size = new Size(260, 25);
+            this.DevSelector.Visible = false;
             this.DevSelector.SelectedIndexChanged += new System.EventHandler(this.DevSelector_SelectedIndexChanged);
             // 
             // ToolBarHelpButton

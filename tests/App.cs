@@ -25,6 +25,7 @@ namespace GUI.Tests
         private readonly Queue<string> Answers = new Queue<string>();
         private Thread UiThread;
         private bool Answering;
+        private int Activations;
 
         public App()
         {
@@ -89,14 +90,23 @@ namespace GUI.Tests
 
         public T Get<T>(string control) => (T)typeof(Form1).GetField(control, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Form);
 
-        public T Ui<T>(Func<Form1, T> read) => (T)Form.Invoke(read, Form);
+        public T Ui<T>(Func<Form1, T> read) => (T)Run(read);
+
+        /// <summary>Runs a call on the form's thread; one that does not end in a minute fails the test.</summary>
+        private object Run(Delegate call)
+        {
+            IAsyncResult result = Form.BeginInvoke(call, Form);
+            Assert.True(result.AsyncWaitHandle.WaitOne(60000), "the form's thread did not answer; queued answers: " + string.Join(", ", Answers)
+                + "; open: " + string.Join(" / ", Application.OpenForms.Cast<Form>().Select(o => o.Text)));
+            return Form.EndInvoke(result);
+        }
 
         /// <summary>Runs the action on the form's thread; the dialogs it opens get the answers in turn:
         /// a button's text, or a path for a file dialog.</summary>
         public void Do(Action<Form1> action, params string[] answers)
         {
             Expect(answers);
-            Form.Invoke(action, Form);
+            Run(action);
             Assert.Empty(Answers);
         }
 
@@ -140,6 +150,14 @@ namespace GUI.Tests
                     Button button = controls.OfType<Button>().FirstOrDefault(b => file ? b.Text == "Open" || b.Text == "Save" : b.Text == answer);
                     if (button == null)
                         continue;
+                    // On a desktop the main window is active again once a dialog closes, and the
+                    // EDID import and presets centre their wait form on it; X activates it later.
+                    if (System.Windows.Forms.Form.ActiveForm != Form && Activations++ < 20)
+                    {
+                        Form.Activate();
+                        return;
+                    }
+                    Activations = 0;
                     Seen.Add(dialog.Text + "|" + string.Join("|", controls.OfType<Label>().Select(l => l.Text)));
                     if (file)
                         controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = answer;
@@ -157,7 +175,7 @@ namespace GUI.Tests
         public void Dispose()
         {
             if (Form != null && Form.IsHandleCreated)
-                Form.Invoke((Action)Form.Close);
+                Form.BeginInvoke((Action)Form.Close);
             UiThread?.Join(10000);
             Environment.SetEnvironmentVariable("HID_UNITS", null);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
