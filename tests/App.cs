@@ -25,7 +25,6 @@ namespace GUI.Tests
         private readonly Queue<string> Answers = new Queue<string>();
         private Thread UiThread;
         private bool Answering;
-        private int Activations;
 
         public App()
         {
@@ -150,19 +149,20 @@ namespace GUI.Tests
                     Button button = controls.OfType<Button>().FirstOrDefault(b => file ? b.Text == "Open" || b.Text == "Save" : b.Text == answer);
                     if (button == null)
                         continue;
-                    // On a desktop the main window is active again once a dialog closes, and the
-                    // EDID import and presets centre their wait form on it; X activates it later.
-                    if (System.Windows.Forms.Form.ActiveForm != Form && Activations++ < 20)
-                    {
-                        Form.Activate();
-                        return;
-                    }
-                    Activations = 0;
                     Seen.Add(dialog.Text + "|" + string.Join("|", controls.OfType<Label>().Select(l => l.Text)));
                     if (file)
                         controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = answer;
                     Answers.Dequeue();
                     button.PerformClick();
+                    // On a desktop the main window is active again as soon as a dialog closes (the
+                    // EDID import and the presets centre their wait form on it); the window
+                    // manager under X takes a moment, so the dialog goes first and that moment passes.
+                    dialog.Hide();
+                    for (int i = 0; i < 100 && System.Windows.Forms.Form.ActiveForm != Form; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
                     return;
                 }
             }
