@@ -2,6 +2,7 @@ namespace GUI
 {
     using System;
     using System.Drawing;
+    using System.Linq;
     using System.Windows.Forms;
 
     /// <summary>
@@ -40,9 +41,7 @@ namespace GUI
             CancelUpdateButton.Enabled = false;
             if (Kind == "Firmware")
             {
-                for (int page = 0; page < USBClass.PageFlags.Length; page++)
-                    if (USBClass.PageFlags[page] != 0)
-                        UpdateProgress.Maximum += 16;
+                UpdateProgress.Maximum = USBClass.PageFlags.Count(flag => flag != 0) * 16;
                 for (int page = 0; page < USBClass.PageFlags.Length; page++)
                 {
                     if (USBClass.PageFlags[page] == 0)
