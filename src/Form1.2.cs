@@ -835,6 +835,7 @@ namespace GUI
             SystemLogClearButton_Click( sender, e);
 
             DecodeEDID();
+            USBClass.USBGetStringInfo(USBClass.SelectedUSBDevice);
 
             // While FormUpdating is true the control handlers send nothing, so filling in fields
             // by code does not send reports to the unit.

@@ -351,7 +351,7 @@ namespace GUI
             this.SerialNumber.Visible = false;
             this.SerialNumber.Click += new System.EventHandler(this.SerialNumber_Click);
             this.SerialNumber.KeyDown += new KeyEventHandler(this.SerialNumber_KeyDown);
-            this.SerialNumber.TextChanged += new System.EventHandler(this.SerialNumber_TextChanged);
+            this.SerialNumber.TextBox.TextChanged += new System.EventHandler(this.SerialNumber_TextChanged);
             // 
             // DevSelector
             // 

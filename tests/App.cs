@@ -52,14 +52,13 @@ namespace GUI.Tests
 
         public Dictionary<string, byte[]> State(string file = "a.unit") => SLAB_HID_DEVICE.Hid.Present(Path.Combine(Dir, file));
 
-        /// <summary>The commands sent, less the serial that a reconnecting tick sends again: Mono's
-        /// TextBox raises TextChanged with the old text when the tick clears the serial box.</summary>
+        /// <summary>The commands sent, as hex lines.</summary>
         public string[] Sent
         {
             get
             {
                 string log = Path.Combine(Dir, "commands.log");
-                return File.Exists(log) ? File.ReadAllLines(log).Where(c => !c.StartsWith("0380")).ToArray() : new string[0];
+                return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -87,7 +88,9 @@ namespace GUI.Tests
             using (var app = new App())
             {
                 app.Unit("a.unit", App.Report1("FIRST", "0000000001"));
-                app.Unit("b.unit", App.Report1("SECOND", "0000000002"));
+                byte[] second = App.Report1("SECOND", "0000000002");
+                second[1] = 0x21;
+                app.Unit("b.unit", second);
                 app.Start();
                 app.Connected(2);
                 var selector = app.Get<ToolStripComboBox>("DevSelector");
@@ -95,10 +98,27 @@ namespace GUI.Tests
 
                 app.Do(f => selector.SelectedIndex = 1);
                 Assert.Equal("0000000002", app.Ui(f => f.SerialNumber.Text));
+                Assert.Equal("SECOND  ", app.Ui(f => f.DeviceName.Text));
+                Assert.Equal("Firmware - V2.1", app.Ui(f => f.LabelFirmwareVersion.Text));
                 app.WaitFor(f => USBClass.USBGetSuccess, "the second unit");
                 app.Do(f => f.EmulatePB.PerformClick());
                 Assert.Equal(1, app.State("b.unit")["report1"][2] & 1);
                 Assert.Equal(0, app.State("a.unit")["report1"][2] & 1);
+
+                // A configuration loaded onto the second unit keeps each unit's name; when the first
+                // unit restarts, the second keeps its serial and no serial goes out.
+                string file = Path.Combine(app.Dir, "load.cfg");
+                File.WriteAllLines(file, new[] { "ULTRA-4K", "V2.2" }.Concat(App.Report1("FILENAME").Skip(1).Take(60).Concat(Form1.FHDEDID).Select(b => b.ToString("X2"))));
+                app.Click("ToolBarOpenButton", file);
+                app.WaitFor(f => app.State("b.unit") != null && f.LabelUSBStatus.Text == "Connected - 2", "the second unit to restart");
+                Assert.Equal("SECOND  ", Encoding.ASCII.GetString(app.State("b.unit")["report1"], 9, 8));
+                Assert.Equal("FIRST   ", Encoding.ASCII.GetString(app.State("a.unit")["report1"], 9, 8));
+                app.Do(f => selector.SelectedIndex = 0);
+                app.Click("ToolBarOpenButton", file);
+                app.WaitFor(f => app.State("a.unit") != null && f.LabelUSBStatus.Text == "Connected - 2", "the first unit to restart");
+                Assert.Equal("0000000002", Encoding.ASCII.GetString(app.State("b.unit")["report1"], 19, 10));
+                Assert.Equal("0000000001", Encoding.ASCII.GetString(app.State("a.unit")["report1"], 19, 10));
+                Assert.DoesNotContain(app.Sent, c => c.StartsWith("0380"));
             }
         }
 
