@@ -94,8 +94,10 @@ namespace GUI.Tests
         private object Run(Delegate call)
         {
             IAsyncResult result = Form.BeginInvoke(call, Form);
-            Assert.True(result.AsyncWaitHandle.WaitOne(60000), "the form's thread did not answer; queued answers: " + string.Join(", ", Answers)
-                + "; open: " + string.Join(" / ", Application.OpenForms.Cast<Form>().Select(o => o.Text)));
+            // The message is built only on a failure: the form's thread changes OpenForms meanwhile.
+            if (!result.AsyncWaitHandle.WaitOne(60000))
+                Assert.True(false, "the form's thread did not answer; queued answers: " + string.Join(", ", Answers)
+                    + "; open: " + string.Join(" / ", Application.OpenForms.Cast<Form>().Select(o => o.Text)));
             return Form.EndInvoke(result);
         }
 
