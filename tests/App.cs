@@ -96,7 +96,7 @@ namespace GUI.Tests
             IAsyncResult result = Form.BeginInvoke(call, Form);
             // The message is built only on a failure: the form's thread changes OpenForms meanwhile.
             if (!result.AsyncWaitHandle.WaitOne(60000))
-                Assert.True(false, "the form's thread did not answer; queued answers: " + string.Join(", ", Answers)
+                Assert.Fail("the form's thread did not answer; queued answers: " + string.Join(", ", Answers)
                     + "; open: " + string.Join(" / ", Application.OpenForms.Cast<Form>().Select(o => o.Text)));
             return Form.EndInvoke(result);
         }
