@@ -255,7 +255,8 @@ namespace GUI
                         // With no resolver, DTDs and external entities referenced by the file are
                         // not fetched.
                         XmlText.XmlResolver = null;
-                        int j = 0;
+                        int j = 0, Blocks = 0;
+                        using (XmlText)
                         while (XmlText.Read())
                         {
                             switch (XmlText.NodeType)
@@ -264,8 +265,8 @@ namespace GUI
                                    
                                     // Each text node must hold exactly 256 hex characters, which
                                     // is 128 bytes. The first node fills myImage[0..127] and every
-                                    // later node fills myImage[128..255]. With a single node the
-                                    // upper half stays zero. Whitespace between elements is
+                                    // later node fills myImage[128..255]. A file with fewer than
+                                    // two nodes is refused below. Whitespace between elements is
                                     // reported as a separate node type and is skipped.
                                     if (XmlText.Value.Length != 256)
                                         throw new ArgumentOutOfRangeException("Insufficient BlockSize");
@@ -279,6 +280,7 @@ namespace GUI
                                     }
                                     
                                     j = 128;
+                                    Blocks++;
                                     break;
                                 case XmlNodeType.Element:
                                     break;
@@ -289,7 +291,8 @@ namespace GUI
 
                         }
 
-
+                        if (Blocks < 2)
+                            throw new ArgumentOutOfRangeException("Insufficient BlockSize");
                     }
                     else
                     {
@@ -812,6 +815,7 @@ namespace GUI
             {
                 // The first argument is a 0-based index, while i is 1-based. A nonzero result
                 // means the call failed.
+                serTemp.Clear();
                 if (SLAB_HID_DEVICE.SLABHIDDevice_DLL.HidDevice_GetHidString(i - 1,(ushort)4292,(ushort)((USBClass.USBDeviceMode == 1)?35901:13387),4,serTemp, 260) != 0)
                     serTemp.Append("Unknown");
                 serTemp.Replace("\t", "");

@@ -429,12 +429,15 @@ namespace GUI
                     LabelColorDepth.Text = "Depth";
 
                     // In a 1.4 digital input, bits 6-4 give the colour depth. 0 means undefined
-                    // and 7 is reserved, which counts as an interface error. The other values map
-                    // as value*2+4 bits: 0x10 gives 6, and 0x20 gives 8.
+                    // and 7 is reserved, which counts as an interface error and also shows "?".
+                    // The other values map as value*2+4 bits: 0x10 gives 6, and 0x20 gives 8.
                     if (((Edid[0x14] & 0x70)) == 0x00)
                         ColorDepth.Text = "?";
                     else if ((Edid[0x14] & 0x70) == 0x70)
+                    {
+                        ColorDepth.Text = "?";
                         InterfaceError = 1;
+                    }
                     else
                         ColorDepth.Text = (((Edid[0x14] & 0x70) >> 3) + 4).ToString("D");
 
@@ -459,6 +462,7 @@ namespace GUI
                             Interface.Text = "DPort";
                             break;                        
                         default:
+                            Interface.Text = "?";
                             InterfaceError = 1;
                             break;
                     }
@@ -491,6 +495,7 @@ namespace GUI
             else // analog
             {
                 LabelInterface.Text = "Analog";
+                Interface.Text = "";
                 LabelColorDepth.Text = "Level";
                 // For analog inputs, bits 6-5 select one of four signal-level pairs, and 00 means
                 // 0.700:0.300.
@@ -525,6 +530,8 @@ namespace GUI
                 AnalogList.SetItemCheckState(3, (((Edid[0x14] & 0x0f) & 0x02) == 0x00) ? CheckState.Unchecked : CheckState.Checked);
                 AnalogList.SetItemCheckState(4, (((Edid[0x14] & 0x0f) & 0x01) == 0x00) ? CheckState.Unchecked : CheckState.Checked);
             }
+
+            Interface.ForeColor = ColorDepth.ForeColor = (InterfaceError != 0) ? Color.Red : Color.Black;
 
             if ((Edid[0x15] != 0) && (Edid[0x16] != 0))
             {

@@ -396,12 +396,12 @@ namespace GUI
                 Hid.SetTimeouts(1000, 1000);
                 // Byte 0 of the buffer selects report ID 1 before the 63-byte control read.
                 USBClass.InputReport01[0] = 1;
-                USBClass.USBStatusCheck(SLAB_HID_DEVICE.Hid.GetInputReport_Control(USBClass.InputReport01, (byte)63));
+                int ReadStatus = USBClass.USBStatusCheck(SLAB_HID_DEVICE.Hid.GetInputReport_Control(USBClass.InputReport01, (byte)63));
                 // The device is closed before decoding. The data already sits in InputReport01.
                 Hid.Close();
                 // The device name is the 8 bytes at InputReport01[9..16], the same length as
-                // MAXDEVNAMELENGTH.
-                for (int i = 0; i < 8; i++)
+                // MAXDEVNAMELENGTH. A failed read decodes nothing, so "Unknown" is returned.
+                for (int i = 0; ReadStatus == 0 && i < 8; i++)
                     tempStr.Append(Convert.ToChar(USBClass.InputReport01[i + 9]));
 
                 Debug("Input Report #1 - ");

@@ -125,6 +125,8 @@ namespace GUI
         public static void USBGetStringInfo(uint device)
         {
             USBGetReport1(device, Form1.FIRMWARE_VER);
+            if (!USBGetSuccess)
+                return;
             FormUpdating = true;
             MainForm.LabelFirmwareVersion.Text = "Firmware - " + Version(InputReport01[1]);
             MainForm.LabelCoreAVersion.Text = "Core A - " + Version(InputReport01[35]);

@@ -233,8 +233,7 @@ namespace SLAB_HID_DEVICE
             string[] units = Hid.Units(vid, pid);
             if (hidStringType != 4 || deviceIndex >= units.Length)
                 return 1;
-            // The native call writes the string into the buffer, so it replaces what the buffer held.
-            deviceString.Clear().Append(Encoding.ASCII.GetString(Hid.Present(units[deviceIndex])["report1"], 19, 10));
+            deviceString.Append(Encoding.ASCII.GetString(Hid.Present(units[deviceIndex])["report1"], 19, 10));
             return 0;
         }
     }

@@ -25,8 +25,13 @@ namespace GUI.Tests
                 app.Click("ImportEDIDMenuItem", xml);
                 Assert.Equal(Form1.QHDEDID, app.State()["edid"]);
 
-                File.WriteAllBytes(bin, new byte[100]);
+                File.WriteAllText(xml, "<EDID><Block>" + App.Hex(Form1.FHDEDID.Take(128).ToArray()) + "</Block></EDID>");
                 int sent = app.Sent.Length;
+                app.Click("ImportEDIDMenuItem", xml);
+                Assert.Equal("Insufficient BlockSize", app.Ui(f => f.LabelUSBError.Text));
+                Assert.Equal(sent, app.Sent.Length);
+
+                File.WriteAllBytes(bin, new byte[100]);
                 app.Click("ImportEDIDMenuItem", bin);
                 Assert.Equal("Insufficient BinSize", app.Ui(f => f.LabelUSBError.Text));
                 Assert.Equal(sent, app.Sent.Length);
@@ -67,6 +72,10 @@ namespace GUI.Tests
                 string[] fields = { "HeaderPF", "Checksum", "MFGName", "Model", "SN", "MFGWeek", "MFGYear", "EDIDVersion", "Interface", "ColorDepth", "ImageSize", "Gamma" };
                 Assert.Equal(new[] { "PASS", "PASS", "EXT", "1080", "7", "N/A", "2025", "1.4", "HDMI-a", "8", "Variable", "Extension" }, app.Ui(f => fields.Select(n => app.Get<Label>(n).Text).ToArray()));
                 Assert.Equal(1, app.Ui(f => f.radioButtonCustom.ImageIndex));
+
+                app.Do(f => { f.BinInfo.Rows[1].Cells[5].Value = "F7"; f.DecodeEDID(); });   // reserved depth and interface
+                Assert.Equal(new[] { "?", "?" }, app.Ui(f => new[] { app.Get<Label>("Interface").Text, app.Get<Label>("ColorDepth").Text }));
+                Assert.Equal(System.Drawing.Color.Red, app.Ui(f => app.Get<Label>("Interface").ForeColor));
 
                 app.Do(f => { f.BinInfo.Rows[0].Cells[2].Value = "FE"; f.DecodeEDID(); });
                 Assert.Equal(new[] { "FAIL", "FAIL" }, app.Ui(f => new[] { app.Get<Label>("HeaderPF").Text, app.Get<Label>("Checksum").Text }));
