@@ -813,9 +813,9 @@ namespace GUI
             var serTemp = new System.Text.StringBuilder(261);
             for (uint i = 0x0001; i <= USBClass.USBDevicesAttached; i++)
             {
+                serTemp.Clear();
                 // The first argument is a 0-based index, while i is 1-based. A nonzero result
                 // means the call failed.
-                serTemp.Clear();
                 if (SLAB_HID_DEVICE.SLABHIDDevice_DLL.HidDevice_GetHidString(i - 1,(ushort)4292,(ushort)((USBClass.USBDeviceMode == 1)?35901:13387),4,serTemp, 260) != 0)
                     serTemp.Append("Unknown");
                 serTemp.Replace("\t", "");
