@@ -42,7 +42,7 @@ namespace GUI
             this.SystemTabs = new TabControl();
             this.StatusTab = new TabPage();
             this.EDIDTab = new TabPage();
-            this.EDID1Tab = new TabPage();
+            this.EDIDPresetsTab = new TabPage();
             this.USBTab = new TabPage();
             this.DebugTab = new TabPage();
             this.ControlGroup = new GroupBox();
@@ -154,7 +154,7 @@ namespace GUI
             this.AnalogList = new CheckedListBox();
             this.LabelEstTimingList = new Label();
             this.EstTimingList = new CheckedListBox();
-            this.label1SelectedEdid = new Label();
+            this.labelSelectedEdid = new Label();
             this.radioButtonFHD = new RadioButton();
             this.radioButtonQHD = new RadioButton();
             this.radioButtonWQXGA = new RadioButton();
@@ -216,7 +216,7 @@ namespace GUI
             this.SystemTabs.SuspendLayout();
             this.StatusTab.SuspendLayout();
             this.EDIDTab.SuspendLayout();
-            this.EDID1Tab.SuspendLayout();
+            this.EDIDPresetsTab.SuspendLayout();
             this.USBTab.SuspendLayout();
             this.DebugTab.SuspendLayout();
             this.ControlGroup.SuspendLayout();
@@ -428,7 +428,7 @@ namespace GUI
             // 
             this.SystemTabs.Controls.Add(this.StatusTab);
             this.SystemTabs.Controls.Add(this.EDIDTab);
-            this.SystemTabs.Controls.Add(this.EDID1Tab);
+            this.SystemTabs.Controls.Add(this.EDIDPresetsTab);
             this.SystemTabs.Controls.Add(this.USBTab);
             this.SystemTabs.Controls.Add(this.DebugTab);
             this.SystemTabs.Location = new Point(8, 60);
@@ -453,16 +453,16 @@ namespace GUI
             this.EDIDTab.Name = "EDIDTab";
             this.EDIDTab.Text = "EDID";
             // 
-            // EDID1Tab
+            // EDIDPresetsTab
             // 
-            this.EDID1Tab.Controls.Add(this.label1SelectedEdid);
-            this.EDID1Tab.Controls.Add(this.radioButtonFHD);
-            this.EDID1Tab.Controls.Add(this.radioButtonQHD);
-            this.EDID1Tab.Controls.Add(this.radioButtonWQXGA);
-            this.EDID1Tab.Controls.Add(this.radioButtonUHD);
-            this.EDID1Tab.Controls.Add(this.radioButtonCustom);
-            this.EDID1Tab.Name = "EDID1Tab";
-            this.EDID1Tab.Text = "EDID Presets";
+            this.EDIDPresetsTab.Controls.Add(this.labelSelectedEdid);
+            this.EDIDPresetsTab.Controls.Add(this.radioButtonFHD);
+            this.EDIDPresetsTab.Controls.Add(this.radioButtonQHD);
+            this.EDIDPresetsTab.Controls.Add(this.radioButtonWQXGA);
+            this.EDIDPresetsTab.Controls.Add(this.radioButtonUHD);
+            this.EDIDPresetsTab.Controls.Add(this.radioButtonCustom);
+            this.EDIDPresetsTab.Name = "EDIDPresetsTab";
+            this.EDIDPresetsTab.Text = "EDID Presets";
             // 
             // USBTab
             // 
@@ -1470,12 +1470,12 @@ namespace GUI
             this.EstTimingList.Name = "EstTimingList";
             this.EstTimingList.Size = new Size(746, 52);
             // 
-            // label1SelectedEdid
+            // labelSelectedEdid
             // 
-            this.label1SelectedEdid.Location = new Point(20, 16);
-            this.label1SelectedEdid.Name = "label1SelectedEdid";
-            this.label1SelectedEdid.Size = new Size(300, 18);
-            this.label1SelectedEdid.Text = "Selected EDID";
+            this.labelSelectedEdid.Location = new Point(20, 16);
+            this.labelSelectedEdid.Name = "labelSelectedEdid";
+            this.labelSelectedEdid.Size = new Size(300, 18);
+            this.labelSelectedEdid.Text = "Selected EDID";
             // 
             // radioButtonFHD
             // 
@@ -1976,8 +1976,8 @@ namespace GUI
             this.DebugTab.PerformLayout();
             this.USBTab.ResumeLayout(false);
             this.USBTab.PerformLayout();
-            this.EDID1Tab.ResumeLayout(false);
-            this.EDID1Tab.PerformLayout();
+            this.EDIDPresetsTab.ResumeLayout(false);
+            this.EDIDPresetsTab.PerformLayout();
             this.EDIDTab.ResumeLayout(false);
             this.EDIDTab.PerformLayout();
             this.StatusTab.ResumeLayout(false);

@@ -438,7 +438,7 @@ namespace GUI
         /// </summary>
         private void firmwareUpdateToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            string FithUpdateSerNumString;
+            string UpgradeSerNumString;
             if (USBClass.USBGetSuccess == false)
                 return;
 
@@ -501,12 +501,12 @@ namespace GUI
                                         // not a number falls back to the raw text.
                                         DateTime MyDateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
                                         MyDateTime = MyDateTime.AddSeconds(Convert.ToDouble(SerialNumber.Text));
-                                        FithUpdateSerNumString = MyDateTime.ToString() + " - (" + SerialNumber.Text + ")";
+                                        UpgradeSerNumString = MyDateTime.ToString() + " - (" + SerialNumber.Text + ")";
                                         
                                     }
                                     catch
                                     {
-                                        FithUpdateSerNumString = SerialNumber.Text;
+                                        UpgradeSerNumString = SerialNumber.Text;
                                     }
                                     // The serial number goes at offset 496 of the same page,
                                     // followed by a zero byte. This shares the page with the four
@@ -592,7 +592,7 @@ namespace GUI
 
                                         frmUpgrade frmUpgrade = new frmUpgrade("Software - " + Convert.ToString(SOFTWARE_VERSION), "Bootloader - V" +
                                             Convert.ToString(USBClass.InputReport01[4] >> 4, 16).ToUpper() + "." + Convert.ToString(USBClass.InputReport01[4] & 0x0F,16).ToUpper(),
-                                            "Serial # - " + FithUpdateSerNumString, "Firmware");
+                                            "Serial # - " + UpgradeSerNumString, "Firmware");
                                         try
                                         {
                                             DialogResult result = frmUpgrade.ShowDialog();

@@ -158,7 +158,7 @@ namespace GUI
         internal Label labelHDMIA;
         internal TabControl SystemTabs;
         internal TabPage DebugTab;
-        internal TabPage EDID1Tab;
+        internal TabPage EDIDPresetsTab;
         internal TabPage StatusTab;
         internal TabPage EDIDTab;
         internal Label labelUSBPair;
@@ -190,7 +190,7 @@ namespace GUI
         internal RadioButton radioButtonUHD;
         internal RadioButton radioButtonFHD;
         internal RadioButton radioButtonQHD;
-        internal Label label1SelectedEdid;
+        internal Label labelSelectedEdid;
         internal RadioButton radioButtonWQXGA;
         private PictureBox CustomLogo;
         internal Label labelCoreBScalerMode;
