@@ -106,7 +106,7 @@ namespace GUI
                         }
 
                         //Preserve Name and Serial Number
-                        for (int i = 0; i < 8; i++)
+                        for (int i = 0; i < MAXDEVNAMELENGTH; i++)
                         {
                             // The unit's current name replaces file bytes 8 to 15, and the serial
                             // number replaces bytes from 18 on. Both text boxes must hold at least
@@ -534,7 +534,7 @@ namespace GUI
                                     timer1_Tick(sender, e);
 
                                     int Waiting = 0;
-                                    while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(4292, 13387) == 0)
+                                    while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.VID, 13387) == 0)
                                     {
                                         Thread.Sleep(1);
 
@@ -568,7 +568,7 @@ namespace GUI
                                     LabelUSBError.Text = "";
 
                                     Application.DoEvents();
-                                    if (SLAB_HID_DEVICE.Hid.GetNumHidDevices(4292, 13387) > 0) 
+                                    if (SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.VID, 13387) > 0) 
                                     {
 
                                         WaitMessage.Text = "Entering Bootloader Mode";
@@ -655,7 +655,7 @@ namespace GUI
                 Thread.Sleep(100);
                 int Waiting = 0;
                 // Gives up after about 1000 polls.
-                while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(4292, 35901) == 0)
+                while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.VID, 35901) == 0)
                 {
                     Thread.Sleep(1);
                     Application.DoEvents();
@@ -798,7 +798,7 @@ namespace GUI
             timer1.Enabled = true;		    
 	 		
             LabelUSBStatus.Text = "Scanning for Hardware...";
-            LabelTITLE.Text = "ULTRA-4K";
+            LabelTITLE.Text = PRODUCT_NAME;
         }
 
         /// <summary>
@@ -816,7 +816,7 @@ namespace GUI
                 serTemp.Clear();
                 // The first argument is a 0-based index, while i is 1-based. A nonzero result
                 // means the call failed.
-                if (SLAB_HID_DEVICE.SLABHIDDevice_DLL.HidDevice_GetHidString(i - 1,(ushort)4292,(ushort)((USBClass.USBDeviceMode == 1)?35901:13387),4,serTemp, 260) != 0)
+                if (SLAB_HID_DEVICE.SLABHIDDevice_DLL.HidDevice_GetHidString(i - 1,USBClass.VID,(ushort)((USBClass.USBDeviceMode == 1)?35901:13387),4,serTemp, 260) != 0)
                     serTemp.Append("Unknown");
                 serTemp.Replace("\t", "");
                 serTemp.Replace("\n", "");

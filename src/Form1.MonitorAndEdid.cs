@@ -16,7 +16,6 @@ namespace GUI
         //================================================================
        private void timer1_Tick(object sender, EventArgs e)
         {
-            UInt16 VID = 0x10C4;
             UInt16 DevDetected = 0;
 
             // If not currently connected, check both device modes for USB Devices attached!
@@ -25,11 +24,11 @@ namespace GUI
                 // With nothing connected yet, this probes the bootloader product ID first, then
                 // the application ID. Mode becomes 1 even if neither is found, but
                 // LastUSBDevicesFound stays 0, so the next tick probes both again.
-                USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(VID, 0x344B);
+                USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.VID, 0x344B);
 
                 if (USBClass.USBDevicesAttached == 0)   // Missed it - try the application mode
                 {
-                    USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(VID, 0x8C3D);
+                    USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.VID, 0x8C3D);
                     USBClass.USBDeviceMode = 1;     // App mode
                 }
                 else
@@ -51,7 +50,7 @@ namespace GUI
                         break;
                 }
 
-                USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices((UInt16)VID, DevDetected);
+                USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.VID, DevDetected);
             }
 
             // Just checks for a connected device!
@@ -314,7 +313,7 @@ namespace GUI
             HeaderPF.ForeColor = (Valid == false) ? Color.Black : Color.Red;
 
             // Model Number!!!!
-            Model.Text = (Edid[MAXSERIALNUMBERLENGTH] + (Edid[0x0b] << 8)).ToString("X2");
+            Model.Text = (Edid[0x0a] + (Edid[0x0b] << 8)).ToString("X2");
             
 
             if (Edid[0x0c] == 0x00 && Edid[0x0d] == 0x00 && (Edid[0x0e] == 0x00 && Edid[0x0f] == 0x00))
@@ -394,7 +393,7 @@ namespace GUI
                         break;
 
                     default:
-                        Minor = MAXSERIALNUMBERLENGTH;
+                        Minor = 0x0a;
                         break;
                 }
             }
@@ -753,7 +752,7 @@ namespace GUI
                          timer1_Tick(sender,e);
 
                          TimeOut = 0;
-                         while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(0x10C4, 0x344B) == 0)   // Wait for the bootloader mode
+                         while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.VID, 0x344B) == 0)   // Wait for the bootloader mode
                          {
                                     Thread.Sleep(1);
                                     if (TimeOut++ % 100 == 0)
@@ -787,7 +786,7 @@ namespace GUI
                         LabelUSBError.Text = "";
                         Application.DoEvents();
                             
-                       if (SLAB_HID_DEVICE.Hid.GetNumHidDevices(0x10C4, 0x344B) > 0)   // Bootloader mode found
+                       if (SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.VID, 0x344B) > 0)   // Bootloader mode found
                        {
                            WaitMessage.Text = "Entering Bootloader Mode";
                            WaitMessage.Visible = true;
@@ -871,7 +870,7 @@ namespace GUI
                 TimeOut = 0;
                 // Gives up silently after about 1000 passes. The rescan below then picks up
                 // whichever mode is actually present.
-                while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(0x10C4, 0x8C3D) == 0)   // Wait for the application mode
+                while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.VID, 0x8C3D) == 0)   // Wait for the application mode
                 {
                     Thread.Sleep(1);
                     Application.DoEvents();

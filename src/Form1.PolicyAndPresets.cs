@@ -256,7 +256,7 @@ namespace GUI
 			if (!USBClass.FormUpdating)
 			{
 				this.Debug("Power Reset Enabled\n");
-				USBClass.OutputReport03[1] = FIRMWARE_VER;
+				USBClass.OutputReport03[1] = 34;
 				USBClass.USBSendReport(USBClass.SelectedUSBDevice);
 			}
 		}

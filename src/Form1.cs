@@ -359,7 +359,7 @@ namespace GUI
             StringBuilder tempStr = new StringBuilder(260 + 1); // + 1 for trailing NULL
             // idx is 1-based and the library index is 0-based. The product ID depends on
             // USBDeviceMode, and it must match the one used in GetDeviceString.
-            if (0 != SLABHIDDevice_DLL.HidDevice_GetHidString(idx - 1, (ushort)0x10C4, (ushort)(USBClass.USBDeviceMode == 1 ? 0x8C3D : 0x344B), 4, tempStr, 260))
+            if (0 != SLABHIDDevice_DLL.HidDevice_GetHidString(idx - 1, USBClass.VID, (ushort)(USBClass.USBDeviceMode == 1 ? 0x8C3D : 0x344B), 4, tempStr, 260))
                 tempStr.Append("Unknown");
 
             tempStr.Replace("\t", "");// remove whitespace characters
@@ -388,10 +388,10 @@ namespace GUI
 
         public StringBuilder GetDeviceString(uint idx)
         {
-            StringBuilder tempStr = new StringBuilder(8);
+            StringBuilder tempStr = new StringBuilder(MAXDEVNAMELENGTH);
 
             Debug("GetDeviceString - ");
-            if ((USBClass.USBStatusCheck(Hid.Open(idx - 1, (ushort)0x10C4, (ushort)(USBClass.USBDeviceMode == 1 ? 0x8C3D : 0x344B), 512)) == 0))
+            if ((USBClass.USBStatusCheck(Hid.Open(idx - 1, USBClass.VID, (ushort)(USBClass.USBDeviceMode == 1 ? 0x8C3D : 0x344B), 512)) == 0))
             {
                 Hid.SetTimeouts(1000, 1000);
                 // Byte 0 of the buffer selects report ID 1 before the 63-byte control read.
@@ -401,7 +401,7 @@ namespace GUI
                 Hid.Close();
                 // The device name is the 8 bytes at InputReport01[9..16], the same length as
                 // MAXDEVNAMELENGTH. A failed read decodes nothing, so "Unknown" is returned.
-                for (int i = 0; ReadStatus == 0 && i < 8; i++)
+                for (int i = 0; ReadStatus == 0 && i < MAXDEVNAMELENGTH; i++)
                     tempStr.Append(Convert.ToChar(USBClass.InputReport01[i + 9]));
 
                 Debug("Input Report #1 - ");

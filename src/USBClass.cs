@@ -14,7 +14,7 @@ namespace GUI
     /// </summary>
     static class USBClass
     {
-        private const ushort VID = 0x10C4;
+        public const ushort VID = 0x10C4;
 
         public static byte[] InputReport01 = new byte[64];
         public static byte[] OutputReport03 = new byte[64];
