@@ -18,7 +18,6 @@ namespace GUI
             string line;
             int iterator = 0;
             int count = 0;
-            string TempVer ="";
             byte[] TempByte = new byte[316];
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = "cfg files (*.cfg)|*.cfg|All files (*.*)|*.*" ;
@@ -34,8 +33,7 @@ namespace GUI
                 
                 try
                 {
-                    StreamReader theReader = new StreamReader(dialog.FileName);
-                    using (theReader)
+                    using (StreamReader theReader = new StreamReader(dialog.FileName))
                     {
                         while ((line = theReader.ReadLine()) != null)
                         {
@@ -51,11 +49,7 @@ namespace GUI
                                     }
                                     break;
 				                case 1:  //Check Version
-                                    // Both branches break, so any version line is accepted.
-                                    TempVer =line;
-                                    if (line.Equals(SOFTWARE_VERSION)) {
-                                    break;
-                                    }
+                                    // Any version line is accepted.
                                     break;
                                 case 2:  //Check HW Ver & Options
                                     // OR-ing a byte with its own low nibble leaves it unchanged.
@@ -175,7 +169,7 @@ namespace GUI
                         Thread.Sleep(250);
                                        
                         WaitMessage.Text = "Rebooting...";
-                        Application. DoEvents();
+                        Application.DoEvents();
                         USBClass.OutputReport03[1]=129;
                         USBClass.USBSendReport(USBClass.SelectedUSBDevice);
 
@@ -191,15 +185,15 @@ namespace GUI
                 catch (DataException err)
                 {
                     LabelUSBError.BackColor = System.Drawing.Color.Red;
-                    LabelUSBError.Text = err.Message.ToString();
-                    MessageBox.Show(err.Message.ToString(), err.Message.ToString(), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                    LabelUSBError.Text = err.Message;
+                    MessageBox.Show(err.Message, err.Message, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     return;
                 }
                 catch (FormatException err)
                 {
                     LabelUSBError.BackColor = System.Drawing.Color.Red;
-                    LabelUSBError.Text = err.Message.ToString();
-                    MessageBox.Show(err.Message.ToString(), err.Message.ToString(), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                    LabelUSBError.Text = err.Message;
+                    MessageBox.Show(err.Message, err.Message, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     return;
                 }
                 catch (ArgumentOutOfRangeException err)
@@ -323,7 +317,7 @@ namespace GUI
                             {
                                 USBClass.OutputReport03[1] = 3;
                                 USBClass.OutputReport03[2] = (byte)iByteBlk;
-                                USBClass.OutputReport03[3] = (byte)32;
+                                USBClass.OutputReport03[3] = 32;
                                 for (int i = 0; i < 32; i++)
                                     USBClass.OutputReport03[i + 4] = myImage[i + iByteBlk];
                                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
@@ -345,12 +339,12 @@ namespace GUI
                 catch (DataException err)
                 {
                     LabelUSBError.BackColor = System.Drawing.Color.Red;
-                    LabelUSBError.Text = err.Message.ToString();
+                    LabelUSBError.Text = err.Message;
                 }
                 catch (FormatException err)
                 {
                     LabelUSBError.BackColor = System.Drawing.Color.Red;
-                    LabelUSBError.Text = err.Message.ToString();
+                    LabelUSBError.Text = err.Message;
                 }
                 catch (ArgumentOutOfRangeException err)
                 {
@@ -408,12 +402,12 @@ namespace GUI
                 catch (DataException err)
                 {
                     LabelUSBError.BackColor = System.Drawing.Color.Red;
-                    LabelUSBError.Text = err.Message.ToString();
+                    LabelUSBError.Text = err.Message;
                 }
                 catch (FormatException err)
                 {
                     LabelUSBError.BackColor = System.Drawing.Color.Red;
-                    LabelUSBError.Text = err.Message.ToString();
+                    LabelUSBError.Text = err.Message;
                 }
                 catch (ArgumentOutOfRangeException err)
                 {
@@ -517,7 +511,7 @@ namespace GUI
                                     {
                                         USBClass.Memory[(x * 512) + 496 + i] = (byte)SerialNumber.Text[i];
                                     }
-                                    USBClass.Memory[(x * 512) + 496 + MAXSERIALNUMBERLENGTH] = (byte)0;
+                                    USBClass.Memory[(x * 512) + 496 + MAXSERIALNUMBERLENGTH] = 0;
 
                                     FormAccess(false);
                                     // After command 0x7F the code polls until a device with the
@@ -590,12 +584,12 @@ namespace GUI
 
                                         WaitMessage.Text = "";
 
-                                        frmUpgrade frmUpgrade = new frmUpgrade("Software - " + Convert.ToString(SOFTWARE_VERSION), "Bootloader - V" +
+                                        frmUpgrade frmUpgrade = new frmUpgrade("Software - " + SOFTWARE_VERSION, "Bootloader - V" +
                                             Convert.ToString(USBClass.InputReport01[4] >> 4, 16).ToUpper() + "." + Convert.ToString(USBClass.InputReport01[4] & 0x0F,16).ToUpper(),
                                             "Serial # - " + UpgradeSerNumString, "Firmware");
                                         try
                                         {
-                                            DialogResult result = frmUpgrade.ShowDialog();
+                                            frmUpgrade.ShowDialog();
                                         }
                                         finally
                                         {
@@ -621,12 +615,12 @@ namespace GUI
                     catch (DataException err)
                     {
                         LabelUSBError.BackColor = System.Drawing.Color.Red;
-                        LabelUSBError.Text = err.Message.ToString();
+                        LabelUSBError.Text = err.Message;
                     }
                     catch (FormatException err)
                     {
                         LabelUSBError.BackColor = System.Drawing.Color.Red;
-                        LabelUSBError.Text = err.Message.ToString();
+                        LabelUSBError.Text = err.Message;
                     }
                     catch (ArgumentOutOfRangeException err)
                     {
@@ -749,7 +743,7 @@ namespace GUI
             CheckInstance();
             USBClass.USBInit(this);
             frmUpgrade.FormInit(this);
-            LabelSoftwareVersion.Text = "Software - " + Convert.ToString(SOFTWARE_VERSION);
+            LabelSoftwareVersion.Text = "Software - " + SOFTWARE_VERSION;
             ControlsGroup.Enabled = false;
 		    GetInputReportButton.Enabled = false;
             FormAccess(false);
@@ -809,7 +803,6 @@ namespace GUI
             DevSelector.Visible = true;
             DevSelector.Items.Clear();
 
-            var devName = new System.Text.StringBuilder(8);
             var serTemp = new System.Text.StringBuilder(261);
             for (uint i = 0x0001; i <= USBClass.USBDevicesAttached; i++)
             {
@@ -825,8 +818,7 @@ namespace GUI
                 // Unknown.
                 if (serTemp.Length == 0)
                     serTemp.Append("Unknown");
-                devName = GetDeviceString(i);
-                DevSelector.Items.Add(serTemp + " - " + devName + " - #" + i.ToString("00"));
+                DevSelector.Items.Add(serTemp + " - " + GetDeviceString(i) + " - #" + i.ToString("00"));
             }
         }
 

@@ -40,13 +40,13 @@ namespace GUI
                 // Once connected, only the current mode's product ID is polled. A mode switch
                 // therefore reads as zero devices, which runs the disconnect path below and resets
                 // mode and counts before the next probe.
-                switch ((int)USBClass.USBDeviceMode)
+                switch (USBClass.USBDeviceMode)
                 {
                     case 1:                                         // app mode
-                        DevDetected = ((UInt16)(0x8C3D));  
+                        DevDetected = 0x8C3D;  
                         break;
                     default:                                        // bootloader
-                        DevDetected = ((UInt16)(0x344B));   
+                        DevDetected = 0x344B;   
                         break;
                 }
 
@@ -412,7 +412,7 @@ namespace GUI
                     EstTimingList.SetItemCheckState(IndexEst, CheckState.Checked);
             }
 
-            Valid = ((Edid[0x14] & 0x80) != 0x00) ? true : false;
+            Valid = (Edid[0x14] & 0x80) != 0x00;
 
             if (Valid == true) // digital
             {
@@ -567,7 +567,7 @@ namespace GUI
 
             // Gamma is stored as (gamma*100)-100, so 120 shows 2.20. 0xFF means the value lives in
             // an extension block in 1.4 and is shown as "1.0" in older versions.
-            Gamma.Text = (Edid[0x17] == 0xff) ? ((Minor == 0x0e) ? "Extension" : "1.0") : ((double)(Edid[0x17] + 100) / 100.0).ToString("F2");
+            Gamma.Text = (Edid[0x17] == 0xff) ? ((Minor == 0x0e) ? "Extension" : "1.0") : ((Edid[0x17] + 100) / 100.0).ToString("F2");
 
             // The three items are only cleared when bits 7-5 are all zero. Otherwise only the
             // items whose bits are set are touched.
@@ -738,7 +738,7 @@ namespace GUI
                          
                          // Report 03 byte 1 is the command code. This handler uses 127, 1 and 5,
                          // the group handler uses 28, and the policy handlers use 29.
-                         USBClass.OutputReport03[1] = (byte)127;  // Disconnect prom from USB
+                         USBClass.OutputReport03[1] = 127;  // Disconnect prom from USB
                          USBClass.USBSendReport(USBClass.SelectedUSBDevice);
 
                          // Clearing the count makes the direct tick below probe both modes instead
@@ -797,15 +797,15 @@ namespace GUI
                            USBClass.SelectedUSBDevice = USBClass.USBDevicesAttached;
 
                            Thread.Sleep(500);
-                           USBClass.OutputReport03[1] = (byte)1;  // Enter Bootloader Mode
+                           USBClass.OutputReport03[1] = 1;  // Enter Bootloader Mode
                            USBClass.USBSendReport(USBClass.SelectedUSBDevice);
 
                            USBClass.USBGetReport1(USBClass.SelectedUSBDevice, FIRMWARE_VER); //Read Bootloader version  - Interrupt will not conflict
 
                            // The high nibble of input byte 6 is stored as the current firmware
                            // major digit and the low nibble as the minor digit.
-                           USBClass.Current_FW_HB = (byte)(USBClass.InputReport01[6] >> 4);
-                           USBClass.Current_FW_LB = (byte)(USBClass.InputReport01[6] & 0x0f);
+                           USBClass.Current_FW_HB = USBClass.InputReport01[6] >> 4;
+                           USBClass.Current_FW_LB = USBClass.InputReport01[6] & 0x0f;
                            
                            WaitMessage.Text = "";
                            // Byte 4 is shown one nibble per digit. For example, 0x12 shows "V1.2".
@@ -831,12 +831,12 @@ namespace GUI
                     catch (DataException excpt)
                     {
                         LabelUSBError.BackColor = Color.Red;
-                        LabelUSBError.Text = excpt.Message.ToString();
+                        LabelUSBError.Text = excpt.Message;
                     }
                     catch (FormatException excpt)
                     {
                         LabelUSBError.BackColor = Color.Red;
-                        LabelUSBError.Text = excpt.Message.ToString();
+                        LabelUSBError.Text = excpt.Message;
                     }
                     catch (ArgumentOutOfRangeException excpt)
                     {
@@ -860,7 +860,7 @@ namespace GUI
             // dialog. Whenever the mode is 0, the device is reset back to its main code.
             if (USBClass.USBDeviceMode == 0)        // in bootloader mode
             {
-                USBClass.OutputReport03[1] = (byte)5;   // Reset and reload main code
+                USBClass.OutputReport03[1] = 5;   // Reset and reload main code
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
 
                 USBClass.LastUSBDevicesFound = 0;
@@ -900,7 +900,7 @@ namespace GUI
                 // Tag "1" selects group 1, and any other tag selects group 0. The value follows as
                 // a 16-bit big-endian number in bytes 3-4. For example, 300 sends 0x01, 0x2C.
                 // Convert.ToInt16 throws above 32767.
-                USBClass.OutputReport03[1] = (byte)28;
+                USBClass.OutputReport03[1] = 28;
 
                 switch ((string)(((NumericUpDown)sender).Tag))
                 {
@@ -943,8 +943,8 @@ namespace GUI
                         Data[(IndexB - (ArrayLength / 2)) / 8] |= (byte)(1 << ((IndexB - (ArrayLength / 2)) % 8));
                 }
 
-                USBClass.OutputReport03[1] = (byte)29;
-                USBClass.OutputReport03[2] = (byte)0;                           // Core A
+                USBClass.OutputReport03[1] = 29;
+                USBClass.OutputReport03[2] = 0;                           // Core A
                 USBClass.OutputReport03[3] = Data[0];
                 USBClass.OutputReport03[4] = Data[1];
                 USBClass.OutputReport03[5] = Data[2];
@@ -979,8 +979,8 @@ namespace GUI
                         Data[(IndexB - (ArrayLength / 2)) / 8] |= (byte)(1 << ((IndexB - (ArrayLength / 2)) % 8));
                 }
 
-                USBClass.OutputReport03[1] = (byte)29;
-                USBClass.OutputReport03[2] = (byte)1;                           // Core B
+                USBClass.OutputReport03[1] = 29;
+                USBClass.OutputReport03[2] = 1;                           // Core B
                 USBClass.OutputReport03[3] = Data[0];
                 USBClass.OutputReport03[4] = Data[1];
                 USBClass.OutputReport03[5] = Data[2];

@@ -125,7 +125,7 @@ namespace GUI
 				{
 					// No is the default button, so pressing Enter does not overwrite the device's
 					// EDID.
-					if ((string)((RadioButton)sender).Tag != "CUSTOM" && MessageBox.Show("Update Selected EDID?", "Update Selected EDID?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+					if (text != "CUSTOM" && MessageBox.Show("Update Selected EDID?", "Update Selected EDID?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 					{
 						this.radioButtonFHD.ImageIndex = 5;
 						this.radioButtonQHD.ImageIndex = 5;
@@ -138,7 +138,7 @@ namespace GUI
 						frmOneMoment.Location = new Point(Form.ActiveForm.Location.X + Form.ActiveForm.Width / 2 - frmOneMoment.Width / 2, Form.ActiveForm.Location.Y + Form.ActiveForm.Height / 2 - frmOneMoment.Height / 2);
 						frmOneMoment.Show();
 						System.Windows.Forms.Application.DoEvents();
-						if ((string)((RadioButton)sender).Tag != "CUSTOM")
+						if (text != "CUSTOM")
 						{
 							int i = 0;
 							while (i < 256)

@@ -396,7 +396,7 @@ namespace GUI
                 Hid.SetTimeouts(1000, 1000);
                 // Byte 0 of the buffer selects report ID 1 before the 63-byte control read.
                 USBClass.InputReport01[0] = 1;
-                int ReadStatus = USBClass.USBStatusCheck(SLAB_HID_DEVICE.Hid.GetInputReport_Control(USBClass.InputReport01, (byte)63));
+                int ReadStatus = USBClass.USBStatusCheck(SLAB_HID_DEVICE.Hid.GetInputReport_Control(USBClass.InputReport01, 63));
                 // The device is closed before decoding. The data already sits in InputReport01.
                 Hid.Close();
                 // The device name is the 8 bytes at InputReport01[9..16], the same length as
@@ -422,7 +422,6 @@ namespace GUI
         //
         public void FormAccess(bool type)
         {
-            bool enable = true;
             // false locks the form while waiting for the device's information packet. true enables
             // controls according to USBDeviceMode.
             if (type == false) // Disable Controls when connecting and awaiting device information packet
@@ -437,46 +436,43 @@ namespace GUI
             }
             else
             {
-                if (type == enable)
+                // In mode 0 most controls stay disabled, but firmware update and the Tools
+                // button remain usable.
+                if (USBClass.USBDeviceMode != 0)
                 {
-                    // In mode 0 most controls stay disabled, but firmware update and the Tools
-                    // button remain usable.
-                    if (USBClass.USBDeviceMode != 0)
-                    {
-                        ControlGroup.Enabled = true;
-                        ToolBarOpenButton.Enabled = true;
-                        ToolBarSaveButton.Enabled = true;
-                        EdidGroup.Visible = true;
-                        StatusBoxGroup.Enabled = true;
-                        writeEDIDToolStripMenuItem.Enabled = true;
-                        ExportEDIDMenuItem.Enabled = true;
-                        ImportEDIDMenuItem.Enabled = true;
-                        FactoryDefaultMenuItem.Enabled = true;
-                        SinkHPDEnable.Enabled = true;
-                        LabelSinkHPDEnableButton.Enabled = true;
-                        firmwareUpdateToolStripMenuItem.Enabled = true;
-                        MiscGroupBox.Enabled = true;
-                    }
-                    else
-                    {
-                        ControlGroup.Enabled = false;
-                        ToolBarOpenButton.Enabled = false;
-                        ToolBarSaveButton.Enabled = false;
-                        EdidGroup.Visible = false;
-                        StatusBoxGroup.Enabled = false;
-                        writeEDIDToolStripMenuItem.Enabled = false;
-                        ExportEDIDMenuItem.Enabled = false;
-                        ImportEDIDMenuItem.Enabled = false;
-                        FactoryDefaultMenuItem.Enabled = false;
-                        SinkHPDEnable.Enabled = false;
-                        LabelSinkHPDEnableButton.Enabled = false;
-                        firmwareUpdateToolStripMenuItem.Enabled = true;
-                        MiscGroupBox.Enabled = false;
-                    }
-
-                    ADGroup.Enabled = true;
-                    ToolBarToolsButton.Enabled = true;
+                    ControlGroup.Enabled = true;
+                    ToolBarOpenButton.Enabled = true;
+                    ToolBarSaveButton.Enabled = true;
+                    EdidGroup.Visible = true;
+                    StatusBoxGroup.Enabled = true;
+                    writeEDIDToolStripMenuItem.Enabled = true;
+                    ExportEDIDMenuItem.Enabled = true;
+                    ImportEDIDMenuItem.Enabled = true;
+                    FactoryDefaultMenuItem.Enabled = true;
+                    SinkHPDEnable.Enabled = true;
+                    LabelSinkHPDEnableButton.Enabled = true;
+                    firmwareUpdateToolStripMenuItem.Enabled = true;
+                    MiscGroupBox.Enabled = true;
                 }
+                else
+                {
+                    ControlGroup.Enabled = false;
+                    ToolBarOpenButton.Enabled = false;
+                    ToolBarSaveButton.Enabled = false;
+                    EdidGroup.Visible = false;
+                    StatusBoxGroup.Enabled = false;
+                    writeEDIDToolStripMenuItem.Enabled = false;
+                    ExportEDIDMenuItem.Enabled = false;
+                    ImportEDIDMenuItem.Enabled = false;
+                    FactoryDefaultMenuItem.Enabled = false;
+                    SinkHPDEnable.Enabled = false;
+                    LabelSinkHPDEnableButton.Enabled = false;
+                    firmwareUpdateToolStripMenuItem.Enabled = true;
+                    MiscGroupBox.Enabled = false;
+                }
+
+                ADGroup.Enabled = true;
+                ToolBarToolsButton.Enabled = true;
             }
         }
 
@@ -582,7 +578,7 @@ namespace GUI
                 "Serial # - " + SN,
                 LabelCoreAVersion.Text, LabelCoreBVersion.Text))
             {
-                DialogResult result = dialog.ShowDialog();
+                dialog.ShowDialog();
             }
         }
 
@@ -654,12 +650,12 @@ namespace GUI
                 catch (System.Data.DataException ex)
                 {
                     LabelUSBError.BackColor = System.Drawing.Color.Red;
-                    LabelUSBError.Text = ex.Message.ToString();
+                    LabelUSBError.Text = ex.Message;
                 }
                 catch (System.FormatException ex)
                 {
                     LabelUSBError.BackColor = System.Drawing.Color.Red;
-                    LabelUSBError.Text = ex.Message.ToString();
+                    LabelUSBError.Text = ex.Message;
                 }
                 catch (System.ArgumentOutOfRangeException Aex)
                 {
